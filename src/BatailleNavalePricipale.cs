@@ -172,9 +172,9 @@ public class BatailleNavalePricipale : MonoBehaviour
         hazard = false;
         print("Chf a traiter" + chf);
         rnd = Random.Range(0, 4);
-        // Always aims next to the oldest hit still in Atraiter: -1 or +1 within its column, or -10
-        // or +10 to the neighbouring column.
-        chf = Atraiter[0];
+        // Aims next to a hit drawn from Atraiter: -1 or +1 within its column, or -10 or +10 to the
+        // neighbouring column. A hit with no neighbour left to fire at does not hold the search.
+        chf = Atraiter[Random.Range(0, Atraiter.Count)];
         chf1 = chf;
         if (rnd == 0)
         {
@@ -219,6 +219,7 @@ public class BatailleNavalePricipale : MonoBehaviour
             return;
         }
 
+        // The name range also bounds the -10 and +10 steps.
         else if (chf >= 1101 || chf <= 1000)
         {
 
@@ -226,13 +227,6 @@ public class BatailleNavalePricipale : MonoBehaviour
             sequence = 11;
             return;
 
-        }
-
-        else if (((((chf - 1000) / 10) - ((chf - 1000) / 10f)) * -10f == 1 && rnd == 1) || ((((chf - 1000) / 10) - ((chf - 1000) / 10f)) * -10f == 0 && rnd == 2))
-        {
-            print("3");
-            sequence = 11;
-            return;
         }
 
         else
@@ -315,34 +309,34 @@ public class BatailleNavalePricipale : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs once at the start of each computer turn. A flag is cleared once its ship's hit count
-    /// reaches its length (2, 3, 3, 4, 5), and the last shot cell leaves Atraiter. List.Remove on
-    /// an absent value leaves the list unchanged.
+    /// Runs once at the start of each computer turn. A raised flag is cleared once its ship's hit
+    /// count reaches its length (2, 3, 3, 4, 5), and the last shot cell, the one that sank it,
+    /// leaves Atraiter. List.Remove on an absent value leaves the list unchanged.
     /// </summary>
     void sequence10()
     {
         print("Je suis dans la sequence 10");
-        if (coulnavp1 >= 2)
+        if (coulnavp1 >= 2 && navire1)
         {
             Atraiter.Remove(chf);
             navire1 = false;
         }
-        if (coulnavp2 >= 3)
+        if (coulnavp2 >= 3 && navire2)
         {
             Atraiter.Remove(chf);
             navire2 = false;
         }
-        if (coulnavp3 >= 3)
+        if (coulnavp3 >= 3 && navire3)
         {
             Atraiter.Remove(chf);
             navire3 = false;
         }
-        if (coulnavp4 >= 4)
+        if (coulnavp4 >= 4 && navire4)
         {
             Atraiter.Remove(chf);
             navire4 = false;
         }
-        if (coulnavp5 >= 5)
+        if (coulnavp5 >= 5 && navire5)
         {
             Atraiter.Remove(chf);
             navire5 = false;
@@ -605,13 +599,15 @@ public class BatailleNavalePricipale : MonoBehaviour
 
                     // Both three-cell ships carry the value 3. nav3 is filled only from a cell not
                     // already in nav2, and only once nav2 is complete. This check runs before nav2
-                    // is filled, so the cell that starts nav2 cannot also start nav3.
+                    // is filled, so the cell that starts nav2 cannot also start nav3. The next cell
+                    // counts as the same ship only if this one lies in layer 0 of ContCase (a +1
+                    // ship), since the other three-cell ship may touch it there.
                     if (nav2[1] != chf + 1000 - nom && nav2[2] != chf + 1000 - nom && nav2[0] != chf + 1000 - nom && nav2[2] != 0 && nav3[0] == 0)
                     {
 
                         print(nav2[1] + " " + nav2[0] + " " + nav2[1] + " " + nav2[2] + " " + chf);
 
-                        if (CasePhysiqueJoueur[chf] == 3 && nav3[0] == 0)
+                        if (CasePhysiqueJoueur[chf] == 3 && ContCase[(chf - 1) % 10, (chf - 1) / 10, 0] != 0 && nav3[0] == 0)
                         {
 
                             nav3[0] = chf + 1000 - nom;
@@ -625,7 +621,7 @@ public class BatailleNavalePricipale : MonoBehaviour
                             nav3[2] = chf + 1020 - nom;
                         }
                     }
-                    if (CasePhysiqueJoueur[chf] == 3 && nav2[0] == 0)
+                    if (CasePhysiqueJoueur[chf] == 3 && ContCase[(chf - 1) % 10, (chf - 1) / 10, 0] != 0 && nav2[0] == 0)
                     {
                         nav2[0] = chf + 1000 - nom;
                         nav2[1] = chf + 1001 - nom;

@@ -49,6 +49,7 @@ public class BrirarelPlayDeglingos : MonoBehaviour
     void FixedUpdate()
     {
         gagneur.SetActive(false);
+        ResultJoueur();
         // The wait only advances while OrdinateurJoue is true. After one second it moves to 2,
         // where joue runs.
         if (sequence == 3 && OrdinateurJoue == true)
@@ -186,6 +187,11 @@ public class BrirarelPlayDeglingos : MonoBehaviour
         if(ValeurCaseDeBase == 0)
         {
             AttributionValeurCase();
+            // The cap stops the computer: CaseActuelle is then the last cell shot, not a new one.
+            if(sequence == 200)
+            {
+                return;
+            }
             if(CaseActuelle.tag == "Untagged")
             {
                 DansLeau(); //Si c'est dans l'eau on place une croix
@@ -209,6 +215,11 @@ public class BrirarelPlayDeglingos : MonoBehaviour
         {
             print("Je suis dans le premierbout a true et secondbouta false");
             DonneUnSens();//J'attribue une valeur case sensee
+            if (ValeurCaseDeBase == 0)
+            {
+                sequence = 0;
+                return;
+            }
             print("La case suivante sera:" + ValeurCaseActuelle);
 
             if(CaseActuelle.tag == "Untagged")
@@ -281,6 +292,7 @@ public class BrirarelPlayDeglingos : MonoBehaviour
                 print("La case n'existe pas donc j'inverse");
                 ValeurCaseActuelle = ValeurCaseDeBase;
                 InverseSens();
+                ContinueSens();//La case de base est deja comptee, on part de sa voisine
             }
             CaseActuelle = GameObject.Find(ValeurCaseActuelle.ToString());//On recupere la case actuelle 
             print("je vais tester tag");
@@ -337,10 +349,11 @@ public class BrirarelPlayDeglingos : MonoBehaviour
     /// </summary>
     void AttributionValeurCase()
     {
+        bouclage = 0;
         redo:
         bouclage = bouclage + 1;
-        // bouclage is not reset on success, so it counts draws across calls. At 200 the state
-        // machine stops the computer's play.
+        // bouclage counts the draws of this call. At 200 the state machine stops the computer's
+        // play.
         if (bouclage >= 200)
         {
             bouclage = 0;
@@ -444,7 +457,17 @@ public class BrirarelPlayDeglingos : MonoBehaviour
         // The last direction tried is excluded, so a miss is not repeated in the same direction.
         // The starting value of 10 excludes nothing.
         Sensdavant = SensActuel;
+        bouclage = 0;
         redo1:
+        bouclage = bouclage + 1;
+        // A base with no neighbour left to fire at is given up, and joue draws a new cell next
+        // turn.
+        if (bouclage >= 200)
+        {
+            ValeurCaseDeBase = 0;
+            premierbout = false;
+            return;
+        }
         ValeurCaseActuelle = ValeurCaseDeBase;
         SensActuel = Random.Range(1, 5);//On tire le sens au hasard
         if (SensActuel == 1)
@@ -589,7 +612,12 @@ public class BrirarelPlayDeglingos : MonoBehaviour
     }
     void SequenceFinale()
     {
-
+        resteadeglinguer.SetActive(false);
+        Gagne.SetActive(true);
+        if (Player)
+        {
+            Gagne.GetComponent<TextMesh>().text = "Vous avez gagné.";
+        }
     }
     //-----------------------------------------
     //Initialisation en remplacement des guihcut

@@ -80,20 +80,25 @@ public class Definitf : MonoBehaviour {
         
 
         //L'ordinateur Joue Seulement si le booleen est @True
-        if (OrdinateurJoue && sequence == -1 && BateauCoule <= 5) {
+        if (OrdinateurJoue && sequence == -1 && BateauCoule < 5) {
             AppelPause(0);
         }
         //Apppel de pour intervalle de temps
-        if (OrdinateurJoue && sequence != -1 && BateauCoule <= 5) {
+        if (OrdinateurJoue && sequence != -1 && BateauCoule < 5) {
             
             //Si Valeur de Case Actuelle est a 0. Attribu lui une valeur défini par Random entre 100-200
             if (ValeurCaseActuelle == 0) {
                 // s'il y a des case en attente attribue la première a celle la
                 if (CaseATraiter.Count != 0) {
                     // Cells queued because a hit landed on a different ship than the one being
-                    // followed are resumed before any new random shot.
+                    // followed are resumed before any new random shot, and become the base. A
+                    // queued cell whose ship has sunk since is gone, and the next frame draws again.
                     ValeurCaseActuelle = CaseATraiter[0];
                     CaseATraiter.Remove(ValeurCaseActuelle);
+                    if (GameObject.Find(ValeurCaseActuelle.ToString()) == null) {
+                        ValeurCaseActuelle = 0;
+                    }
+                    ValeurCaseDeBase = ValeurCaseActuelle;
                     SensActuel = 0;
                     dejafait = false;
                 }
@@ -140,6 +145,7 @@ public class Definitf : MonoBehaviour {
                     }
                     else {
                         print("Je fias un tour a vide");
+                        ValeurCaseActuelle = 0;
                     }
                 }
 
@@ -314,7 +320,7 @@ public class Definitf : MonoBehaviour {
     }
     /// <summary>
     /// Five sunk ships is a win for the computer. Setting sequence and OrdinateurJoue here also
-    /// stops the shooting block, because that block requires BateauCoule &lt;= 5.
+    /// stops the shooting block, because that block requires BateauCoule &lt; 5.
     /// </summary>
     void ResultOrdi() {
         if (BateauCoule >= 5) {
@@ -365,7 +371,11 @@ public class Definitf : MonoBehaviour {
         
     }
     void SequenceFinale() {
-
+        resteadeglinguer.SetActive(false);
+        Gagne.SetActive(true);
+        if (Player) {
+            Gagne.GetComponent<TextMesh>().text = "Vous avez gagné.";
+        }
     }
     //Fonction qui initialise mes taleaux 
     void Initialisation() {

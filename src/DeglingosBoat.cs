@@ -87,6 +87,7 @@ public class DeglingosBoat : MonoBehaviour
         NBcoupOrdi = 0;
         sequence = -8;
         surcase.choix = 486;
+        surcase.nbcoupsjoueur = 0;
         Initialisation();
         Plateaux();
 
@@ -304,9 +305,10 @@ public class DeglingosBoat : MonoBehaviour
     void AttributionValeurCase()
     {
         sequence = 124;
-        // Caps the tries so a board with few free cells cannot hang the frame. bouclage is only
-        // reset when the cap is reached, so tries add up across calls.
+        // Caps the tries so a board with few free cells cannot hang the frame. bouclage counts the
+        // tries of this call only.
         int maxBoucle = 200;
+        bouclage = 0;
 
         while (true)
         {

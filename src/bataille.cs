@@ -200,10 +200,11 @@ public class bataille : MonoBehaviour
     void Caseautourcase()
     {
         
-        // Atraiter must hold at least one cell, else indexing [0] throws. The first queued hit
-        // stays the pivot until it is removed from the list.
+        // Atraiter must hold at least one cell, else indexing throws. The pivot is drawn among the
+        // queued hits, so a hit whose four neighbours are all fired at or off the board does not
+        // hold the search.
         reroll:
-        chf = Atraiter[0];///on prend la première case a traiter de la liste "atraiter"
+        chf = Atraiter[Random.Range(0, Atraiter.Count)];///on prend une case de la liste "atraiter"
         print ("Chf a traiter" + chf);
         // Offsets follow the naming in CreePlateauJoueur: ±1 moves within a column of the layout,
         // ±10 moves to the next or previous column.
@@ -247,24 +248,16 @@ public class bataille : MonoBehaviour
         if (chf%10 == 1 && rnd == 3 || chf%10 == 0 && rnd == 0)///On verifie si on cherche pas encore au dessus de la case 100 ou en dessous de la case 1001
         {
             print("1");
-            Caseautourcase();
+            goto reroll;
         }
         
-        // Valid board-1 names are 1001..1100.
+        // Valid board-1 names are 1001..1100, which also bounds the -10 and +10 steps.
         if(chf >= 1101 || chf <= 1000)///on chercher pas a sortir du champ de case 1000 a 1101
         {
             print("2");
-            Caseautourcase();
+            goto reroll;
         }
 
-        // The expression is the last digit of chf - 1000 as a float. For example, chf 1023 gives 2
-        // - 2.3 = -0.3, and times -10 that is 3.
-        if (((chf-1000)/10 - ((chf-1000)/10f))*-10 == 1 && rnd == 1 || ((chf-1000)/10 - ((chf-1000)/10f))*-10 == 0 && rnd == 2)///On verifie si on cherche pas encore au dessous la case 1100 ou au dessus de la case 1000
-        {
-            print("3");
-            Caseautourcase();
-        }
-        OrdinateurJoue = false;
         // Recorded so that neither random nor neighbour picks fire here again.
         dejacoche.Add (chf);//on memorise le
         print (chf);//nombre de coup effectuer et on l'imprime dans la console
@@ -655,7 +648,9 @@ public class bataille : MonoBehaviour
                     ColorBoat.color = Color.blue;
                     t.tag = "SM";
                     // Both length-3 ships use colour 3. Cells already in nav2 are skipped, and
-                    // nav3 takes the first colour-3 cell met after nav2 is full.
+                    // nav3 takes the first colour-3 cell met after nav2 is full. The next cell counts
+                    // as the same ship only if this one lies in layer 0 of ContCase (a +1 ship), since
+                    // the other length-3 ship may touch it there.
                     if (nav2[1] != chf + 1000 - nom)
                     {
                         if (nav2[2] != chf + 1000 - nom)
@@ -666,7 +661,7 @@ public class bataille : MonoBehaviour
                                 if (nav2[2] != 0 && nav3[0] == 0)
                                     {
                                     print (nav2[1] + " " + nav2[0] + " " + nav2[1] + " " + nav2[2] + " " + chf);
-                                    if (CasePhysiqueJoueur[chf] == 3)
+                                    if (CasePhysiqueJoueur[chf] == 3 && ContCase[(chf - 1) % 10, (chf - 1) / 10, 0] != 0)
                                     {
 
                                         if (nav3[0] == 0)
@@ -694,7 +689,7 @@ public class bataille : MonoBehaviour
                                     }
                                 }
                             
-                                if (CasePhysiqueJoueur[chf] == 3)
+                                if (CasePhysiqueJoueur[chf] == 3 && ContCase[(chf - 1) % 10, (chf - 1) / 10, 0] != 0)
                                 {
                                     
                                     if (nav2[0] == 0)

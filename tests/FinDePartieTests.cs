@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Whole seeded games, played to the end each controller shows.</summary>
+public class FinDePartieTests
+{
+    /// <summary>The player's win as the controller shows it, or null.</summary>
+    static string VictoireJoueur(string controleur)
+    {
+        switch (controleur)
+        {
+            case "DeglingosBoat":
+                return GameObject.Find("winner") ? GameObject.Find("textwin").GetComponent<Text>().text : null;
+            case "Definitf":
+            case "BrirarelPlayDeglingos":
+                string gagne = Partie.Texte("Gagne");
+                return gagne != null && !gagne.StartsWith("J'ai") ? gagne : null;
+            default:
+                return Partie.Console.ToString().Contains("vous avez gagné") ? "vous avez gagné" : null;
+        }
+    }
+
+    /// <summary>The computer's win as the controller shows it, or null.</summary>
+    static string VictoireOrdi(string controleur)
+    {
+        if (controleur == "DeglingosBoat")
+        {
+            return GameObject.Find("infoordigagne")?.GetComponent<Text>().text;
+        }
+        string gagne = Partie.Texte("Gagne");
+        return gagne != null && gagne.StartsWith("J'ai") && !GameObject.Find("resteadeglinguer") ? gagne : null;
+    }
+
+    [Theory]
+    [InlineData("DeglingosBoat", 5, true, "Bravo tu as gagné(e) en 17 coups.")]
+    [InlineData("Definitf", 5, true, "Vous avez gagné.")]
+    [InlineData("BrirarelPlayDeglingos", 1, false, "Vous avez gagné.")]
+    [InlineData("bataille", 5, true, "vous avez gagné")]
+    [InlineData("BatailleNavalePricipale", 5, false, "vous avez gagné")]
+    public void ThePlayersWinShowsWhenTheLastComputerShipSinks(string controleur, int graine, bool naviresDabord, string victoire)
+    {
+        Partie.Nouvelle(controleur, graine);
+        Partie.Play();
+        List<GameObject> cases = Partie.CasesOrdi(naviresDabord);
+        Partie.Borne(() =>
+        {
+            foreach (GameObject cellule in cases.TakeWhile(c => cases.Any(o => o && !Partie.Eau(o))))
+            {
+                Assert.Null(VictoireJoueur(controleur));
+                Partie.Tir(cellule);
+            }
+        });
+        Engine.Run(0.5f);
+        Assert.StartsWith(victoire, VictoireJoueur(controleur));
+        Assert.Null(VictoireOrdi(controleur));
+        Assert.Empty(Partie.Exceptions);
+    }
+
+    [Theory]
+    [InlineData("DeglingosBoat", 76, "J'ai coulé votre flotte en ")]
+    [InlineData("Definitf", 31, "J'ai gagné.")]
+    [InlineData("BrirarelPlayDeglingos", 151, "J'ai Gagné.")]
+    public void TheComputersWinShowsOnceEveryPlayerShipIsSunkAndNotBefore(string controleur, int graine, string victoire)
+    {
+        Partie.Nouvelle(controleur, graine);
+        Partie.Play();
+        Partie.Borne(() =>
+        {
+            foreach (GameObject eau in Partie.CasesOrdi(false).Where(Partie.Eau).TakeWhile(e => VictoireOrdi(controleur) == null))
+            {
+                Partie.Tir(eau);
+                Engine.Run(1f);
+                Assert.True(VictoireOrdi(controleur) == null || Partie.NaviresJoueur() == 0, "a win shown with ships afloat");
+            }
+        });
+        Assert.Equal(0, Partie.NaviresJoueur());
+        Assert.StartsWith(victoire, VictoireOrdi(controleur));
+        int tirs = Partie.Marques();
+        Engine.Run(2f);
+        Assert.Equal(tirs, Partie.Marques());
+        Assert.Empty(Partie.Exceptions);
+    }
+
+    /// <summary>Each player shot gets one computer shot, until the computer has sunk the fleet.</summary>
+    [Theory]
+    [InlineData("bataille", 3)]
+    [InlineData("BatailleNavalePricipale", 3)]
+    public void TheComputerAnswersEachShotUntilTheFleetIsSunk(string controleur, int graine)
+    {
+        Partie.Nouvelle(controleur, graine);
+        Partie.Play();
+        Partie.Borne(() =>
+        {
+            foreach (GameObject eau in Partie.CasesOrdi(false).Where(Partie.Eau).TakeWhile(e => Partie.NaviresJoueur() > 0))
+            {
+                int tirs = Partie.Marques();
+                Partie.Tir(eau);
+                for (int attente = 0; attente < 10 && Partie.Marques() == tirs; attente++)
+                {
+                    Engine.Run(1f);
+                }
+                Assert.Equal(tirs + 1, Partie.Marques());
+            }
+        });
+        Assert.Equal(0, Partie.NaviresJoueur());
+        Assert.Empty(Partie.Exceptions);
+    }
+
+    /// <summary>Both length-3 ships are listed by their own cells, even where they touch.</summary>
+    [Theory]
+    [InlineData("bataille", 94)]
+    [InlineData("BatailleNavalePricipale", 21)]
+    public void StartListsEachShipByTheCellsDrawnOnTheBoard(string controleur, int graine)
+    {
+        Partie.Nouvelle(controleur, graine);
+        MonoBehaviour jeu = GameObject.Find(controleur).GetComponent<MonoBehaviour>();
+        int[] Listes(string nom) => Enumerable.Range(1, 5).SelectMany(i => (int[])jeu.GetType().GetField(nom + i).GetValue(jeu)).OrderBy(n => n).ToArray();
+        int[] Navires(bool joueur) => Engine.SceneObjects.Where(o => int.TryParse(o.name, out int n) && n > 1000 == joueur && !Partie.Eau(o))
+            .Select(o => int.Parse(o.name)).OrderBy(n => n).ToArray();
+        Assert.Equal(Navires(true), Listes("navp"));
+        Assert.Equal(Navires(false), Listes("nav"));
+    }
+}
