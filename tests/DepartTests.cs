@@ -68,4 +68,25 @@ public class DepartTests
         Assert.Equal(3, surcase.nbcoupsjoueur);
         Assert.Empty(Partie.Exceptions);
     }
+
+    [Theory]
+    [InlineData("bataille")]
+    [InlineData("BatailleNavalePricipale")]
+    public void TheBatailleBoardsReportAMissAndASunkShip(string controleur)
+    {
+        Partie.Nouvelle(controleur, 1);
+        Partie.Play();
+        Partie.Tir(Partie.CasesOrdi(false)[0]);
+        Assert.Contains("(son) PloufJoueur", Partie.Console.ToString());
+        MonoBehaviour jeu = GameObject.Find(controleur).GetComponent<MonoBehaviour>();
+        Assert.Equal(1, jeu.GetType().GetField("coupratejoueur").GetValue(jeu));
+
+        foreach (int bout in (int[])jeu.GetType().GetField("nav1").GetValue(jeu))
+        {
+            Partie.Tir(GameObject.Find(bout.ToString()));
+        }
+        Assert.Contains("(son) ToucheSound", Partie.Console.ToString());
+        Assert.Contains("Nav1 coulé\n(son) CouleSound", Partie.Console.ToString().Replace("\r", ""));
+        Assert.Empty(Partie.Exceptions);
+    }
 }

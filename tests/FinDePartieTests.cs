@@ -61,7 +61,8 @@ public class FinDePartieTests
 
     [Theory]
     [InlineData("DeglingosBoat", 76, "J'ai coulé votre flotte en ")]
-    [InlineData("Definitf", 31, "J'ai gagné.")]
+    [InlineData("Definitf", 27, "J'ai gagné.")] // a random draw on a cell already gone
+    [InlineData("Definitf", 466, "J'ai gagné.")] // a queued cell whose ship has sunk since
     [InlineData("BrirarelPlayDeglingos", 151, "J'ai Gagné.")]
     public void TheComputersWinShowsOnceEveryPlayerShipIsSunkAndNotBefore(string controleur, int graine, string victoire)
     {
@@ -86,8 +87,8 @@ public class FinDePartieTests
 
     /// <summary>Each player shot gets one computer shot, until the computer has sunk the fleet.</summary>
     [Theory]
-    [InlineData("bataille", 3)]
-    [InlineData("BatailleNavalePricipale", 3)]
+    [InlineData("bataille", 2)]
+    [InlineData("BatailleNavalePricipale", 2)]
     public void TheComputerAnswersEachShotUntilTheFleetIsSunk(string controleur, int graine)
     {
         Partie.Nouvelle(controleur, graine);
