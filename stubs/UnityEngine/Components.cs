@@ -17,18 +17,6 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public string tag
-        {
-            get => gameObject.tag;
-            set => gameObject.tag = value;
-        }
-
-        public override string name
-        {
-            get => gameObject.name;
-            set => gameObject.name = value;
-        }
-
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
         /// <summary>The copy that Instantiate puts on a clone: the same field values.</summary>

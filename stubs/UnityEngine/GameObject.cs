@@ -53,8 +53,6 @@ namespace UnityEngine
             get { Check(); return ownTransform; }
         }
 
-        public bool activeSelf => active;
-
         public bool activeInHierarchy => active && !destroyed && (ownTransform.parent == null || ownTransform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
