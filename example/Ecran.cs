@@ -79,7 +79,7 @@ public static class Ecran
         {
             return '*';
         }
-        if (o.name == "" || !int.TryParse(o.name, out _))
+        if (!int.TryParse(o.name, out _))
         {
             return ' ';
         }
