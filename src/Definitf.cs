@@ -168,9 +168,10 @@ public class Definitf : MonoBehaviour {
                 if (SensActuel == 2) {
                     ValeurCaseActuelle = ValeurCaseActuelle + 1;
                     // +1 from a name ending in 0 ends in 1, for example 110 to 111, which belongs
-                    // to the next column; that step is rejected and a new direction drawn. The -1
-                    // step has no such check.
+                    // to the next column; that step is rejected, the cell goes back to the one it
+                    // stepped from and a new direction is drawn. The -1 step has no such check.
                     if (ValeurCaseActuelle % 10 == 1 ) { 
+                        ValeurCaseActuelle = ValeurCaseActuelle - 1;
                         SensActuel = 0;
                         goto SENS;
                     }

@@ -85,6 +85,25 @@ public class FinDePartieTests
         Assert.Empty(Partie.Exceptions);
     }
 
+    /// <summary>
+    /// Seed 1 gives Definitf the base 140, whose +1 step to 141 is rejected: the next direction
+    /// starts from 140 again, so no ship is counted sunk and taken off the board unhit.
+    /// </summary>
+    [Fact]
+    public void DefinitfStepsFromItsCellAgainAfterARejectedStep()
+    {
+        Partie.Nouvelle("Definitf", 1);
+        Partie.Play();
+        for (int tir = 0; tir < 10; tir++)
+        {
+            Partie.Tir(Ecran.CaseOrdi(tir % 10, tir / 10));
+            string[] ecran = Ecran.Texte().Split('\n');
+            int haut = System.Array.FindIndex(ecran, l => l.StartsWith("   0123456789"));
+            Assert.All(ecran.Skip(haut + 1).Take(10), l => Assert.DoesNotContain(' ', l.Substring(3, 10)));
+        }
+        Assert.Empty(Partie.Exceptions);
+    }
+
     /// <summary>Each player shot gets one computer shot, until the computer has sunk the fleet.</summary>
     [Theory]
     [InlineData("bataille", 2)]
