@@ -388,6 +388,7 @@ public class BatailleNavalePricipale : MonoBehaviour
         t2 = Instantiate(TouchenavCase, new Vector3(t.transform.position.x, t.transform.position.y, t.transform.position.z), Quaternion.identity);
         t2.transform.localScale = new Vector3(0.14f, 0.14f, 0.14f);
         t3 = Instantiate(explo, t.transform);
+        t3.transform.parent = null;
         Destroy(t3, 5);
         DestroyImmediate(t);
         OrdinateurJoue = false;

@@ -278,12 +278,13 @@ public class BrirarelPlayDeglingos : MonoBehaviour
         if (premierbout == true && secondbout == true)
         {
             // A units digit of 0 after stepping by -1 means the last step left the run of ten. The
-            // search restarts from the base cell in the opposite direction.
-            if (sens == -1 && ValeurCaseActuelle % 10 == 0)
+            // search restarts from the base cell's neighbour in the opposite direction.
+            if (SensActuel == 4 && ValeurCaseActuelle % 10 == 0)
             {//Pour eviter de passer a -1. Comme on va tojours au -... Il faut qu'on inverse a partir d'un stade
                 print("Aprespremierbout&2iemebout la case ndepassela grille -1");
                 ValeurCaseActuelle = ValeurCaseDeBase;
                 InverseSens();
+                ContinueSens();//La case de base est deja comptee, on part de sa voisine
             }
             // A missing name means the cell was already shot and destroyed, or it is outside
             // 101..200. In both cases the search turns around.
@@ -309,6 +310,14 @@ public class BrirarelPlayDeglingos : MonoBehaviour
                 ContinueSens();
                 sequence = 0;
                 return;//Il faut retourner a la boucle
+            }else if (CaseDebase.tag != CaseActuelle.tag)
+            {//Un autre navire: on le met en attente et on inverse le sens
+                ToucheUnNavire();
+                CaseATraiter.Add(ValeurCaseActuelle);
+                InverseSens();
+                ContinueSens();
+                sequence = 0;
+                return;
             }
             print("Je verifie si complet avec touche a:"+ touche);
             // touche counts hits beyond the base cell, so a ship of length L sinks at touche = L -
@@ -368,10 +377,9 @@ public class BrirarelPlayDeglingos : MonoBehaviour
         }
         else
         {//On prends une case au hazard
-            // The draw gives 103, 106, ... 250 in steps of 3, so only about a third of the cells
-            // can be picked at random. Values above 200 have no cell and are drawn again.
-            ValeurCaseActuelle = Random.Range(1, 51) ;
-            ValeurCaseActuelle = ValeurCaseActuelle * 3 + 100;
+            // The draw gives 101 to 200, every cell of the player's board.
+            ValeurCaseActuelle = Random.Range(1, 101) ;
+            ValeurCaseActuelle = ValeurCaseActuelle + 100;
             print("J'attribue au hazard la valeur:" + ValeurCaseActuelle + " a valeurCaseActuelle.");
 
             //Verification 
@@ -392,6 +400,7 @@ public class BrirarelPlayDeglingos : MonoBehaviour
         ValeurCaseDeBase = ValeurCaseActuelle; //Si pas on commence le traitement de la case debase
         sens = 0;
         direction = 0;
+        SensActuel = 0;//Le sens d'un navire precedent n'exclut rien pour la nouvelle case de base
         Bateauencours = 1;
         CaseDebase = GameObject.Find(ValeurCaseActuelle.ToString());
         CaseActuelle = GameObject.Find(ValeurCaseActuelle.ToString());
@@ -658,15 +667,15 @@ void Initialisation()
                 r = Random.Range(0, 2);//Horizontal ou vertical
                 Place = true;
                 // The ship covers indexes Randomi to Randomi+k-1, so Randomi + k may be at most
-                // 10. Here >= 10 rejects one position that would still fit.
-                if (r == 0 && Randomi + k >= 10) //Pour eviter le debordement
+                // 10.
+                if (r == 0 && Randomi + k > 10) //Pour eviter le debordement
                 {
                     k = k - 1;
                 }
                 else
                 {
 
-                    if (r == 1 && Randomj + k >= 10)
+                    if (r == 1 && Randomj + k > 10)
                     {
                         k = k - 1;
                     }

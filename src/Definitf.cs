@@ -46,6 +46,7 @@ public class Definitf : MonoBehaviour {
     public static float temps;
 
     public List<int> CaseATraiter;
+    public List<int> ValeurDejaSortie;
     public int direction;
     public int ValeurCaseActuelle;
     public int ValeurCaseDeBase;
@@ -95,6 +96,7 @@ public class Definitf : MonoBehaviour {
                     // queued cell whose ship has sunk since is gone, and the next frame draws again.
                     ValeurCaseActuelle = CaseATraiter[0];
                     CaseATraiter.Remove(ValeurCaseActuelle);
+                    ValeurDejaSortie.Add(ValeurCaseActuelle);
                     if (GameObject.Find(ValeurCaseActuelle.ToString()) == null) {
                         ValeurCaseActuelle = 0;
                     }
@@ -103,11 +105,10 @@ public class Definitf : MonoBehaviour {
                     dejafait = false;
                 }
                 else {
-                    ValeurCaseActuelle = Random.Range(1, 51);
-                    // Maps the roll 1..50 to an even name in 102..200: roll 1 gives 102, roll 50
-                    // gives 200. Player cells are named 101..200 by DessineGrille, so only
-                    // even-named cells are ever picked at random.
-                    ValeurCaseActuelle = ((ValeurCaseActuelle * 2) + 100);
+                    ValeurCaseActuelle = Random.Range(1, 101);
+                    // Maps the roll 1..100 to a name in 101..200, the player cells named by
+                    // DessineGrille.
+                    ValeurCaseActuelle = (ValeurCaseActuelle + 100);
                     SensActuel = 0;
                     dejafait = false;
                     print("Pas de case prise, j'attribut " + ValeurCaseActuelle);
@@ -120,6 +121,7 @@ public class Definitf : MonoBehaviour {
                         if (CaseActuelle.tag != "Untagged") {
                             print("La case n'est pas Marque vide donc Je donne La valeur de base est la valeur actuelle");
                             ValeurCaseDeBase = ValeurCaseActuelle;
+                            ValeurDejaSortie.Add(ValeurCaseActuelle);
                             //Faire une explosion dessus pour le visuelle
 
                             CaseExplosion = Instantiate(boum, CaseActuelle.transform);
@@ -169,7 +171,7 @@ public class Definitf : MonoBehaviour {
                     ValeurCaseActuelle = ValeurCaseActuelle + 1;
                     // +1 from a name ending in 0 ends in 1, for example 110 to 111, which belongs
                     // to the next column; that step is rejected, the cell goes back to the one it
-                    // stepped from and a new direction is drawn. The -1 step has no such check.
+                    // stepped from and a new direction is drawn. So is a -1 step to a name ending in 0.
                     if (ValeurCaseActuelle % 10 == 1 ) { 
                         ValeurCaseActuelle = ValeurCaseActuelle - 1;
                         SensActuel = 0;
@@ -181,6 +183,11 @@ public class Definitf : MonoBehaviour {
                 }
                 if (SensActuel == 4) {
                     ValeurCaseActuelle = ValeurCaseActuelle - 1;
+                    if (ValeurCaseActuelle % 10 == 0) {
+                        ValeurCaseActuelle = ValeurCaseActuelle + 1;
+                        SensActuel = 0;
+                        goto SENS;
+                    }
                 }
                 //Si existe !=null
                 if (GameObject.Find(ValeurCaseActuelle.ToString()) != null) {
@@ -201,6 +208,8 @@ public class Definitf : MonoBehaviour {
                             
                             print("Je reatribu la case de base:" + ValeurCaseActuelle + " pour partir dans le sens opposé");
                             dejafait = true;
+                            sequence = -1;
+                            OrdinateurJoue = false;
                         }
                         else {
                             print("Je reatribu la case de base:" + ValeurCaseActuelle + " pour partir dans un autre sens");
@@ -215,9 +224,10 @@ public class Definitf : MonoBehaviour {
                         // Assumes the base cell still exists; ship cells are only destroyed by the
                         // sunk check below, which also resets the base value.
                         CaseDebase = GameObject.Find(ValeurCaseDeBase.ToString());
-                        //Si le nom est le meme
-                        if (CaseDebase.tag == CaseActuelle.tag) {
+                        //Si le nom est le meme, et la case pas deja touchee (sinon on passe a la suivante)
+                        if (CaseDebase.tag == CaseActuelle.tag && !ValeurDejaSortie.Contains(ValeurCaseActuelle)) {
                             Bateauencours += 1;
+                            ValeurDejaSortie.Add(ValeurCaseActuelle);
                             print("Le nom de la case de base est egale a celle actuelle");
                             print("Le sens de la prochaine case sera le meme Sens de base = actuel et passee au joueur suivant");
                             //Faire une explosion dessus pour le visuelle
@@ -416,12 +426,11 @@ public class Definitf : MonoBehaviour {
                 IndexY = Random.Range(0, 10);
                 Sens = Random.Range(0, 2);//0 gauche a droite 1 haut en bas 
                 Passage = true;
-                // The ship occupies IndexX..IndexX+k-1, so IndexX + k >= 10 is rejected. This also
-                // rejects IndexX + k == 10, which would still fit.
-                if (Sens == 0 && IndexX + k >= 10) {
+                // The ship occupies IndexX..IndexX+k-1, so IndexX + k > 10 is rejected.
+                if (Sens == 0 && IndexX + k > 10) {
                     k--;
                 }
-                else if (Sens == 1 && IndexY + k >= 10) {
+                else if (Sens == 1 && IndexY + k > 10) {
                     k--;
                 }
                 else {

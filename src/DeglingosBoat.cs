@@ -400,6 +400,11 @@ public class DeglingosBoat : MonoBehaviour
     /// </summary>
     void ToucheUnNavire()
     {
+        // A cell hit before, queued or met again, is not a new shot.
+        if (ValeurDejaSortie.Contains(ValeurCaseActuelle))
+        {
+            return;
+        }
         MessTouch.SetActive(true);
         source.PlayOneShot(blam);
         ValeurDejaSortie.Add(ValeurCaseActuelle);
@@ -411,9 +416,10 @@ public class DeglingosBoat : MonoBehaviour
     }
 
     /// <summary>
-    /// Picks a random neighbour of the base cell that is on the board and has not been shot. Names
-    /// follow chf order, so ±10 changes column and ±1 changes row. For example, 110 + 1 = 111 is
-    /// the top of the next column, and the % 10 == 1 test rejects it.
+    /// Picks a random neighbour of the base cell that is on the board and has not been shot, or that
+    /// is a hit cell of the traced ship still afloat. Names follow chf order, so ±10 changes column
+    /// and ±1 changes row. For example, 110 + 1 = 111 is the top of the next column, and the
+    /// % 10 == 1 test rejects it.
     /// </summary>
     void DonneUnSens()
     {
@@ -470,7 +476,7 @@ public class DeglingosBoat : MonoBehaviour
                     break;
                 }
             }
-            if (dejaSortie)
+            if (dejaSortie && (GameObject.Find(ValeurCaseActuelle.ToString()) == null || GameObject.Find(ValeurCaseActuelle.ToString()).tag != ReferenceTag))
             {
                 continue;
             }
@@ -693,12 +699,12 @@ public class DeglingosBoat : MonoBehaviour
                 lila = Random.Range(0, 10);
                 vert = Random.Range(0, 2);
                 Bataille = true;
-                // Starts are kept so that izi + i stays below 10 (or lila + i for vertical ships).
-                if (vert == 0 && izi + i >= 10)
+                // Starts are kept so that izi + i stays at most 10 (or lila + i for vertical ships).
+                if (vert == 0 && izi + i > 10)
                 {
                     i--;
                 }
-                else if (vert == 1 && lila + i >= 10)
+                else if (vert == 1 && lila + i > 10)
                 {
                     i--;
                 }

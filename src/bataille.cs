@@ -312,6 +312,7 @@ public class bataille : MonoBehaviour
         t2 = Instantiate (TouchenavCase, new Vector3 (t.transform.position.x, t.transform.position.y, t.transform.position.z), Quaternion.identity) as GameObject;
         t2.transform.localScale = new Vector3 (0.14f, 0.14f, 0.14f);
         t3 = Instantiate(explo,t.transform);//On instantie une explosion au dessus de la case touché
+        t3.transform.parent = null;//Detachee pour survivre a la case
         Destroy(t3,5);
         DestroyImmediate(t);//On efface la case
         OrdinateurJoue = false;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -59,11 +60,20 @@ public class FinDePartieTests
         Assert.Empty(Partie.Exceptions);
     }
 
+    /// <summary>No blank on the player's board: every cell taken off it shows a miss or a hit mark.</summary>
+    static void ChaqueCaseMarquee()
+    {
+        string[] ecran = Ecran.Texte().Split('\n');
+        int haut = System.Array.FindIndex(ecran, l => l.StartsWith("   0123456789"));
+        Assert.All(ecran.Skip(haut + 1).Take(10), l => Assert.DoesNotContain(' ', l.Substring(3, 10)));
+    }
+
     [Theory]
-    [InlineData("DeglingosBoat", 76, "J'ai coulé votre flotte en ")]
-    [InlineData("Definitf", 27, "J'ai gagné.")] // a random draw on a cell already gone
-    [InlineData("Definitf", 466, "J'ai gagné.")] // a queued cell whose ship has sunk since
-    [InlineData("BrirarelPlayDeglingos", 151, "J'ai Gagné.")]
+    [InlineData("DeglingosBoat", 84, "J'ai coulé votre flotte en ")]
+    [InlineData("Definitf", 42, "J'ai gagné.")] // a random draw on a cell already gone
+    [InlineData("Definitf", 49, "J'ai gagné.")] // a queued cell whose ship has sunk since, a hit cell met again
+    [InlineData("BrirarelPlayDeglingos", 21, "J'ai Gagné.")] // a random draw on an odd cell
+    [InlineData("BrirarelPlayDeglingos", 30, "J'ai Gagné.")] // a base whose only neighbour left lies in the last ship's direction
     public void TheComputersWinShowsOnceEveryPlayerShipIsSunkAndNotBefore(string controleur, int graine, string victoire)
     {
         Partie.Nouvelle(controleur, graine);
@@ -82,24 +92,28 @@ public class FinDePartieTests
         int tirs = Partie.Marques();
         Engine.Run(2f);
         Assert.Equal(tirs, Partie.Marques());
+        ChaqueCaseMarquee();
         Assert.Empty(Partie.Exceptions);
     }
 
     /// <summary>
-    /// Seed 1 gives Definitf the base 140, whose +1 step to 141 is rejected: the next direction
-    /// starts from 140 again, so no ship is counted sunk and taken off the board unhit.
+    /// While Definitf follows a ship, each cell it fires at is next to the cell it steps from: a
+    /// step past a column's end is rejected, and the new direction starts from the same cell. Seed
+    /// 12 meets one on the computer's third shot.
     /// </summary>
     [Fact]
     public void DefinitfStepsFromItsCellAgainAfterARejectedStep()
     {
-        Partie.Nouvelle("Definitf", 1);
+        Partie.Nouvelle("Definitf", 12);
         Partie.Play();
         for (int tir = 0; tir < 10; tir++)
         {
             Partie.Tir(Ecran.CaseOrdi(tir % 10, tir / 10));
-            string[] ecran = Ecran.Texte().Split('\n');
-            int haut = System.Array.FindIndex(ecran, l => l.StartsWith("   0123456789"));
-            Assert.All(ecran.Skip(haut + 1).Take(10), l => Assert.DoesNotContain(' ', l.Substring(3, 10)));
+        }
+        foreach (Match pas in Regex.Matches(Partie.Console.ToString(), @"valeur qui est:(\d+)[^\n]*\n(?:(?!La case a une valeur)[^\n]*\n)*?La nouvelle Case Actuelle :(\d+)"))
+        {
+            int depuis = int.Parse(pas.Groups[1].Value) - 101, vers = int.Parse(pas.Groups[2].Value) - 101;
+            Assert.True(System.Math.Abs(depuis - vers) == 10 || System.Math.Abs(depuis - vers) == 1 && depuis / 10 == vers / 10, pas.Value);
         }
         Assert.Empty(Partie.Exceptions);
     }
@@ -108,6 +122,8 @@ public class FinDePartieTests
     [Theory]
     [InlineData("bataille", 2)]
     [InlineData("BatailleNavalePricipale", 2)]
+    [InlineData("Definitf", 42)] // a miss after a hit
+    [InlineData("BrirarelPlayDeglingos", 58)] // a ship met while following another, a step past the grid
     public void TheComputerAnswersEachShotUntilTheFleetIsSunk(string controleur, int graine)
     {
         Partie.Nouvelle(controleur, graine);
