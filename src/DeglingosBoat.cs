@@ -476,7 +476,7 @@ public class DeglingosBoat : MonoBehaviour
                     break;
                 }
             }
-            if (dejaSortie && (GameObject.Find(ValeurCaseActuelle.ToString()) == null || GameObject.Find(ValeurCaseActuelle.ToString()).tag != ReferenceTag))
+            if (dejaSortie && GameObject.Find(ValeurCaseActuelle.ToString())?.tag != ReferenceTag)
             {
                 continue;
             }
