@@ -288,7 +288,7 @@ public class BrirarelPlayDeglingos : MonoBehaviour
             }
             // A missing name means the cell was already shot and destroyed, or it is outside
             // 101..200. In both cases the search turns around.
-            if (GameObject.Find((ValeurCaseActuelle).ToString()) == null)
+            if (GameObject.Find(ValeurCaseActuelle.ToString()) == null)
             {
                 print("La case n'existe pas donc j'inverse");
                 ValeurCaseActuelle = ValeurCaseDeBase;
@@ -808,7 +808,7 @@ void Initialisation()
                         // compares tags to tell water ("Untagged") from a ship and one ship from
                         // another.
                         t.tag = GrNomJoueur[Randomi, Randomj];
-                        ColorBoat = ((Renderer)t.GetComponent<SpriteRenderer>()).material;
+                        ColorBoat = t.GetComponent<SpriteRenderer>().material;
                         if (t.tag == "1")
                         {
                             ColorBoat.color = Color.cyan;

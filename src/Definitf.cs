@@ -108,7 +108,7 @@ public class Definitf : MonoBehaviour {
                     ValeurCaseActuelle = Random.Range(1, 101);
                     // Maps the roll 1..100 to a name in 101..200, the player cells named by
                     // DessineGrille.
-                    ValeurCaseActuelle = (ValeurCaseActuelle + 100);
+                    ValeurCaseActuelle = ValeurCaseActuelle + 100;
                     SensActuel = 0;
                     dejafait = false;
                     print("Pas de case prise, j'attribut " + ValeurCaseActuelle);
@@ -549,7 +549,7 @@ public class Definitf : MonoBehaviour {
                     t = Instantiate(Contacteur, new Vector3(i * 1.2f  - 5f, 5f+ (-j * 1.2f), 0), Quaternion.identity);
                     // Water cells are all named "0" and ship cells take their tag as their name;
                     // ResultJoueur counts remaining ships by these names.
-                    t.name = ("0");
+                    t.name = "0";
                 if (GrNomOrdi[i, j] != null) {
                         t.name = GrNomOrdi[i, j];
                 }

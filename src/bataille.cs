@@ -309,7 +309,7 @@ public class bataille : MonoBehaviour
         t = GameObject.Find (chf.ToString ());//On met la case agarder dans t
         micro.PlayOneShot(ToucheSound);
         // Hit marker at the cell's position, scaled to the board-1 cell size.
-        t2 = Instantiate (TouchenavCase, new Vector3 (t.transform.position.x, t.transform.position.y, t.transform.position.z), Quaternion.identity) as GameObject;
+        t2 = Instantiate (TouchenavCase, new Vector3 (t.transform.position.x, t.transform.position.y, t.transform.position.z), Quaternion.identity);
         t2.transform.localScale = new Vector3 (0.14f, 0.14f, 0.14f);
         t3 = Instantiate(explo,t.transform);//On instantie une explosion au dessus de la case touché
         t3.transform.parent = null;//Detachee pour survivre a la case
@@ -328,7 +328,7 @@ public class bataille : MonoBehaviour
         micro.PlayOneShot(PloufOrdi);
         print ("chf dans tiracote" + chf);
         t = GameObject.Find (chf.ToString ());//On cherche la case visée
-        t2 = Instantiate (croix, new Vector3 (t.transform.position.x, t.transform.position.y, t.transform.position.z), Quaternion.identity) as GameObject;
+        t2 = Instantiate (croix, new Vector3 (t.transform.position.x, t.transform.position.y, t.transform.position.z), Quaternion.identity);
         t2.transform.localScale = new Vector3 (0.14f, 0.14f, 0.14f);
         // The miss marker takes the place of the cell, which Destroy removes at the end of the
         // frame.
@@ -346,7 +346,7 @@ public class bataille : MonoBehaviour
         // Parks the machine while the pick is made.
         sequence = -1;
         // Unity's int Range excludes the maximum, so picks lie in 1001..1099.
-        chf = (Random.Range(1001, 1100));//l'ordi tir sur le plateau
+        chf = Random.Range(1001, 1100);//l'ordi tir sur le plateau
         foreach (int e in dejacoche)
         {
             if (e == chf)
@@ -596,12 +596,12 @@ public class bataille : MonoBehaviour
                 if (Plateau2 == false)
                 {
                     // Board 1 cells are spaced 0.8 apart and board 2 cells 1.2 apart.
-                    t = Instantiate (vide, new Vector3 (x * 0.8f + 7.6f, 1.5f + (-y * 0.8f), 0), Quaternion.identity) as GameObject;//On créer des caase
+                    t = Instantiate (vide, new Vector3 (x * 0.8f + 7.6f, 1.5f + (-y * 0.8f), 0), Quaternion.identity);//On créer des caase
                 }
 
                 if (Plateau2 == true)
                 {
-                    t = Instantiate(Contacteur, new Vector3(x * 1.2f - 5, 5 + (-y * 1.2f), 0), Quaternion.identity) as GameObject;
+                    t = Instantiate(Contacteur, new Vector3(x * 1.2f - 5, 5 + (-y * 1.2f), 0), Quaternion.identity);
                 }
 
                 t.tag = "Vide";

@@ -76,8 +76,9 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    public class Renderer : Component
+    public class SpriteRenderer : Component
     {
+        public Color color = Color.white;
         Material ownMaterial;
 
         /// <summary>The renderer's own material: colouring it colours no other object.</summary>
@@ -88,15 +89,10 @@ namespace UnityEngine
 
         internal override Component Copy()
         {
-            Renderer copy = (Renderer)base.Copy();
+            SpriteRenderer copy = (SpriteRenderer)base.Copy();
             copy.ownMaterial = new Material { color = material.color };
             return copy;
         }
-    }
-
-    public class SpriteRenderer : Renderer
-    {
-        public Color color = Color.white;
     }
 
     public class TextMesh : Component
