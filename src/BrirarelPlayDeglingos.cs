@@ -101,9 +101,9 @@ public class BrirarelPlayDeglingos : MonoBehaviour
         if (SensActuel == 1)
         {
             sens = -10; //Si on part au nord on fait des cases de moins 
-            // Same x % 10 check as in DonneUnSens. A negative result means base - 10 falls below
+            // Same % 10 check as in DonneUnSens. A negative result means base - 10 falls below
             // 101.
-            if ((ValeurCaseActuelle + sens -100 - (ValeurCaseActuelle+ sens -100)/10*10) % 10 < 0)
+            if ((ValeurCaseActuelle + sens - 100) % 10 < 0)
             {
                 goto redo1;//Verification que valeurcaseActuelle-10 existe si pas on refait 
             }
@@ -482,10 +482,10 @@ public class BrirarelPlayDeglingos : MonoBehaviour
         if (SensActuel == 1)
         {
             ValeurCaseActuelle = ValeurCaseActuelle - 10;
-            // x - x/10*10 is x % 10 under C# truncating division. It is negative only when the
-            // cell is below 100. For example base 105 gives 95, x = -5, and the draw is rejected.
-            // Base 110 gives 100, which passes here but then fails the Find check.
-            if ((ValeurCaseActuelle - 100 - (ValeurCaseActuelle - 100) / 10 * 10) % 10 < 0)
+            // C#'s % keeps the sign, so this is negative only when the cell is below 100. For
+            // example base 105 gives 95, 95 - 100 = -5, and the draw is rejected. Base 110 gives
+            // 100, which passes here but then fails the Find check.
+            if ((ValeurCaseActuelle - 100) % 10 < 0)
             {
                 goto redo1;//Verification la case n'existe pas on refait une case Ex 115
             }

@@ -432,9 +432,9 @@ public class DeglingosBoat : MonoBehaviour
             if (SensActuel == 1)
             {
                 ValeurCaseActuelle = ValeurCaseActuelle - 10;
-                // Works out to (value - 100) % 10 with C# truncation. It is negative only when the
-                // step left the board below 101.
-                if ((ValeurCaseActuelle - 100 - (ValeurCaseActuelle - 100) / 10 * 10) % 10 < 0)
+                // C#'s % keeps the sign, so this is negative only when the step left the board
+                // below 101.
+                if ((ValeurCaseActuelle - 100) % 10 < 0)
                 {
                     continue;
                 }
@@ -504,7 +504,7 @@ public class DeglingosBoat : MonoBehaviour
             if (SensActuel == 1)
             {
                 ValeurCaseActuelle = ValeurCaseActuelle - 10;
-                if ((ValeurCaseActuelle - 100 - (ValeurCaseActuelle - 100) / 10 * 10) % 10 < 0 || ValeurCaseActuelle < 1 || GameObject.Find(ValeurCaseActuelle.ToString()) == null)
+                if ((ValeurCaseActuelle - 100) % 10 < 0 || ValeurCaseActuelle < 1 || GameObject.Find(ValeurCaseActuelle.ToString()) == null)
                 {
                     ValeurCaseActuelle = ValeurCaseDeBase;
                     CaseActuelle = GameObject.Find(ValeurCaseActuelle.ToString());
