@@ -786,28 +786,28 @@ void Initialisation()
     /// </summary>
     void DessineGrille()
     {
-        for (int Randomi = 0; Randomi <= 9; Randomi++)
+        for (int i = 0; i <= 9; i++)
         {
-            for (int Randomj = 0; Randomj <= 9; Randomj++)
+            for (int j = 0; j <= 9; j++)
             {
 
-                // chf counts cells in the order Randomi then Randomj, so a cell name is 100 +
-                // Randomi*10 + Randomj + 1. For example (0,0) is 101, (0,9) is 110, (1,0) is 111
-                // and (9,9) is 200. A step of 1 moves along Randomj and a step of 10 moves along
-                // Randomi. A units digit of 1 is the first cell of a run of ten and 0 is the last.
+                // chf counts cells in the order i then j, so a cell name is 100 + i*10 + j + 1. For
+                // example (0,0) is 101, (0,9) is 110, (1,0) is 111 and (9,9) is 200. A step of 1
+                // moves along j and a step of 10 moves along i. A units digit of 1 is the first
+                // cell of a run of ten and 0 is the last.
                 chf = chf + 1;
                 if (Plateau2 == false)
                 {
-                    t = Instantiate(Vide, new Vector3(Randomi * 0.8f + 7.6f,
-                        1.5f + -Randomj * 0.8f, 0),
+                    t = Instantiate(Vide, new Vector3(i * 0.8f + 7.6f,
+                        1.5f + -j * 0.8f, 0),
                         Quaternion.identity);
                     t.name = (chf + 100).ToString();
-                    if (GrNomJoueur[Randomi, Randomj] != null)
+                    if (GrNomJoueur[i, j] != null)
                     {
                         // Only player cells get a ship tag. The AI finds cells by name and
                         // compares tags to tell water ("Untagged") from a ship and one ship from
                         // another.
-                        t.tag = GrNomJoueur[Randomi, Randomj];
+                        t.tag = GrNomJoueur[i, j];
                         ColorBoat = t.GetComponent<SpriteRenderer>().material;
                         if (t.tag == "1")
                         {
@@ -833,15 +833,15 @@ void Initialisation()
                 }
                 if (Plateau2 == true)
                 {
-                    t = Instantiate(Contacteur, new Vector3(Randomi * 1.2f - 5
-                        , 5 + -Randomj * 1.2f, 0),
+                    t = Instantiate(Contacteur, new Vector3(i * 1.2f - 5
+                        , 5 + -j * 1.2f, 0),
                         Quaternion.identity);
                     // Computer cells are named by ship label, or "0" for water.
                     // GameObject.Find("1") to Find("5") in ResultJoueur relies on this naming.
                     t.name = "0";
-                    if (GrNomOrdi[Randomi, Randomj] != null)
+                    if (GrNomOrdi[i, j] != null)
                     {
-                        t.name = GrNomOrdi[Randomi, Randomj];
+                        t.name = GrNomOrdi[i, j];
                     }
                 }
             }

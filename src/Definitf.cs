@@ -411,13 +411,13 @@ public class Definitf : MonoBehaviour {
         int IndexY;
         int Sens;
         bool Passage;
-        bool Cinque;
+        bool Double;
 
         for (int i = 1; i <= 2; i++) {
             //remet a 0 le terrain Temporaire
             GrNomTemporaire = new string[10, 10];
             ContCase = new int[10, 10, 2];
-            Cinque = false;
+            Double = false;
 
             // Ship lengths 2, 3, 3, 4, 5. Every failed placement decrements k so the same length
             // is tried again with new random coordinates.
@@ -461,10 +461,10 @@ public class Definitf : MonoBehaviour {
                             }
                             // The first ship of length 3 gets tag "2" and the second gets tag "3",
                             // so both can be told apart when they are drawn and sunk.
-                            if (k == 3 && !Cinque) {
+                            if (k == 3 && !Double) {
                                 indic = "2";
                             }
-                            if (k == 3 && Cinque) {
+                            if (k == 3 && Double) {
                                 indic = "3";
                             }
                             if (k == 4) {
@@ -485,9 +485,9 @@ public class Definitf : MonoBehaviour {
                             }
                         }
                     }
-                    // Repeats length 3 once. Cinque also changes the tag used for the second
+                    // Repeats length 3 once. Double also changes the tag used for the second
                     // 3-long ship.
-                    if (!Cinque && k == 3) { k--; Cinque = true; }
+                    if (!Double && k == 3) { k--; Double = true; }
                 }
                 ESP: { }
             }

@@ -684,7 +684,7 @@ public class DeglingosBoat : MonoBehaviour
     void Plateaux()
     {
         int izi, lila, vert;
-        bool Bataille;
+        bool Place;
         bool c3;
         for (int m = 1; m <= 2; m++)
         {
@@ -698,7 +698,7 @@ public class DeglingosBoat : MonoBehaviour
                 izi = Random.Range(0, 10);
                 lila = Random.Range(0, 10);
                 vert = Random.Range(0, 2);
-                Bataille = true;
+                Place = true;
                 // Starts are kept so that izi + i stays at most 10 (or lila + i for vertical ships).
                 if (vert == 0 && izi + i > 10)
                 {
@@ -718,7 +718,7 @@ public class DeglingosBoat : MonoBehaviour
                             // in either orientation layer.
                             if (ContCase[izi + o3, lila, 0] != 0 || ContCase[izi + o3, lila, 1] != 0)
                             {
-                                Bataille = false;
+                                Place = false;
                                 i--;
                                 break;
                             }
@@ -727,13 +727,13 @@ public class DeglingosBoat : MonoBehaviour
                         {
                             if (ContCase[izi, lila + o3, 0] != 0 || ContCase[izi, lila + o3, 1] != 0)
                             {
-                                Bataille = false;
+                                Place = false;
                                 i--;
                                 break;
                             }
                         }
                     }
-                    if (Bataille)
+                    if (Place)
                     {
                         for (int o4 = 0; o4 <= i - 1; o4++)
                         {
