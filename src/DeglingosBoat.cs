@@ -476,17 +476,18 @@ public class DeglingosBoat : MonoBehaviour
                     break;
                 }
             }
-            if (dejaSortie && GameObject.Find(ValeurCaseActuelle.ToString())?.tag != ReferenceTag)
+            GameObject voisine = GameObject.Find(ValeurCaseActuelle.ToString());
+            if (dejaSortie && (voisine == null || voisine.tag != ReferenceTag))
             {
                 continue;
             }
-            if (GameObject.Find(ValeurCaseActuelle.ToString()) == null)
+            if (voisine == null)
             {
                 print("Case N'existe pas donc je retire une valeur");
                 continue;
             }
 
-            CaseActuelle = GameObject.Find(ValeurCaseActuelle.ToString());
+            CaseActuelle = voisine;
             break;
         }
     }
